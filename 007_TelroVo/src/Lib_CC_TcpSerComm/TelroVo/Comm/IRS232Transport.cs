@@ -1,0 +1,8 @@
+namespace TelroVo.Comm
+{
+    public interface IRS232Transport : ITransport, System.IDisposable
+    {
+
+        void FromDevice(string Msg);
+    }
+}

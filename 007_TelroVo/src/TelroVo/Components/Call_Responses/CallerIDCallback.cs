@@ -1,0 +1,6 @@
+using TelroVo.LornedexPro2_Support;
+
+namespace TelroVo.Components
+{
+    public delegate void CallerIDCallback(CallerID ID);
+}

@@ -1,0 +1,4 @@
+namespace TelroVo.LornedexPro2_Support
+{
+    public delegate void S4BSelectedItemChangeHandler(S4BSelectedItem item);
+}

@@ -1,0 +1,4 @@
+namespace TelroVo.LornedexPro2_Support
+{
+    public delegate void S4BSessionListResponseHandler(S4BSessionListResponse resp);
+}
