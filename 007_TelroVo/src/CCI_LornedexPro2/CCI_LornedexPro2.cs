@@ -500,13 +500,13 @@ namespace TelroVo
                         if (sentMsg != null && sentMsg.sender.IsGoodResponse(_responseMsg))
                         {
                             Debug("Good Response: " + msg.ToString());
-                            myCommManager.GoodResponse();
                             sentMsg.sender.ProcessResponse(sentMsg.message, _responseMsg);
 
                             if (initialized == false && IsInitialized())
                                 setIsInitialized(true);
                             
                             sentMsg = null;
+                            myCommManager.GoodResponse();
                         }
                         // If we reconnect, and are not initialized, force initialization
                         // and restart communication. Since Telnet doesn't offer a connect
