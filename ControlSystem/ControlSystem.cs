@@ -37,6 +37,24 @@ namespace ControlSystem
 
             AddModule("dialer", new UserModule_LORNEDEX_CONVERGEPRO2_ANALOGDIALER_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_ANALOGDIALER_CONTROL_V1_2("dialer", "1", CrestronStringEncoding.eEncodingASCII),
                 "COMMAND_PROCESSOR_ID", myCommandProcessorID, "CHANNEL_NAME", "1");
+            string[] epParameters = { "MUTE", "GAIN", "LABEL" };
+            string[] signalTypes = { "digital", "analog", "serial" };
+            for (ushort type = 0; type < 3; type++)
+            {
+                AddModule("ep" + signalTypes[type], new UserModule_LORNEDEX_CONVERGEPRO2_EP_GENERIC_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_EP_GENERIC_CONTROL_V1_2("ep" + signalTypes[type], "2", CrestronStringEncoding.eEncodingASCII),
+                    "COMMAND_PROCESSOR_ID", myCommandProcessorID, "SIGNAL_TYPE", type, "CHANNEL_NAME", "Mic1", "BLOCK_NUMBER", "LEVEL", "PARAMETER_NAME", epParameters[type]);
+            }
+            ushort[] roomOptions = { (ushort)RoomOption.WallState, (ushort)RoomOption.Mode, (ushort)RoomOption.Select };
+            string[] roomP1 = { "Wall1", "", "PartB" };
+            for (ushort type = 0; type < 3; type++)
+            {
+                AddModule("room" + signalTypes[type], new UserModule_LORNEDEX_CONVERGEPRO2_ROOM_GENERIC_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_ROOM_GENERIC_CONTROL_V1_2("room" + signalTypes[type], "3", CrestronStringEncoding.eEncodingASCII),
+                    "COMMAND_PROCESSOR_ID", myCommandProcessorID, "SIGNAL_TYPE", type, "ROOM_NUMBER", 1, "OPTION", roomOptions[type], "P1", roomP1[type]);
+            }
+            AddModule("preset", new UserModule_LORNEDEX_CONVERGEPRO2_PRESET_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_PRESET_CONTROL_V1_2("preset", "4", CrestronStringEncoding.eEncodingASCII),
+                "COMMAND_PROCESSOR_ID", myCommandProcessorID, "ROOM_NUMBER", 1, "ROOM_PARTITION_NAME", "PartA");
+            AddModule("macro", new UserModule_LORNEDEX_CONVERGEPRO2_MACRO_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_MACRO_CONTROL_V1_2("macro", "5", CrestronStringEncoding.eEncodingASCII),
+                "COMMAND_PROCESSOR_ID", myCommandProcessorID);
 
             Skype = new SkypeComponent();
             Watch("skype", Skype);

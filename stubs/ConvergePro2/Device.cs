@@ -4,18 +4,12 @@ using System.Collections.Generic;
 namespace ConvergePro2
 {
     /// <summary>
-    /// Answers commands as the wire format says: a set is echoed and remembered, a query is answered
-    /// with the value remembered for it (empty if never set), INQUIRE with INQUIRE_RESULT, the bare
-    /// heartbeat with the prompt alone.
+    /// Answers commands as the wire format says: a command that begins a remembered line is a query and
+    /// gets the last such line; any other is a set, echoed and remembered. INQUIRE is always a query,
+    /// answered as INQUIRE_RESULT (with no value if never set); the bare heartbeat gets the prompt alone.
     /// </summary>
     public class Device
     {
-        // Elements that address a value, after the type word; more make a set.
-        private static readonly Dictionary<string, int> AddressLength = new Dictionary<string, int>
-        {
-            { "EP", 3 }, { "STACK", 2 }
-        };
-
         private readonly List<string> myLines = new List<string>();
         private readonly object myLock = new object();
 
@@ -29,20 +23,18 @@ namespace ConvergePro2
         public string Answer(string command)
         {
             string[] parts = command.Split(' ');
-            int length;
-            if (command.Length == 0 || !AddressLength.TryGetValue(parts[0], out length))
-                return command;
-            bool inquire = parts[0] == "EP" && parts.Length > 2 && parts[2] == "INQUIRE";
-            if (!inquire && parts.Length > length + 1)
-            {
-                Remember(command);
-                return command;
-            }
+            bool inquire = parts.Length > 3 && parts[0] == "EP" && parts[2] == "INQUIRE";
             if (inquire)
                 parts[2] = "INQUIRE_RESULT";
             string query = string.Join(" ", parts);
+            string remembered;
             lock (myLock)
-                return myLines.FindLast(l => l == query || l.StartsWith(query + " ")) ?? query;
+                remembered = myLines.FindLast(l => l.StartsWith(query + " "));
+            if (remembered != null)
+                return remembered;
+            if (!inquire && command.Length > 0)
+                Remember(command);
+            return query;
         }
     }
 }
