@@ -78,7 +78,7 @@ namespace Crestron.Logos.SplusObjects
                 OutputChange(signal, value);
         }
 
-        protected SplusExecutionContext SplusThreadStartCode(SignalEventArgs args) { return new SplusExecutionContext(); }
+        protected SplusExecutionContext SplusThreadStartCode(object args) { return new SplusExecutionContext(); }
 
         protected SplusExecutionContext SplusSimplSharpDelegateThreadStartCode() { return new SplusExecutionContext(); }
 
@@ -93,7 +93,7 @@ namespace Crestron.Logos.SplusObjects
 
         protected void ObjectFinallyHandler() { }
 
-        protected void ObjectFinallyHandler(SignalEventArgs args) { }
+        protected void ObjectFinallyHandler(object args) { }
 
         protected void Trace(string format, params object[] args)
         {
