@@ -37,6 +37,8 @@ namespace ControlSystem
 
             AddModule("dialer", new UserModule_LORNEDEX_CONVERGEPRO2_ANALOGDIALER_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_ANALOGDIALER_CONTROL_V1_2("dialer", "1", CrestronStringEncoding.eEncodingASCII),
                 "COMMAND_PROCESSOR_ID", myCommandProcessorID, "CHANNEL_NAME", "1");
+            AddModule("voip", new UserModule_LORNEDEX_CONVERGEPRO2_VOIPDIALER_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_VOIPDIALER_CONTROL_V1_2("voip", "7", CrestronStringEncoding.eEncodingASCII),
+                "COMMAND_PROCESSOR_ID", myCommandProcessorID, "CHANNEL_NAME", "VoIP1");
             AddModule("crosspoint", new UserModule_LORNEDEX_CONVERGEPRO2_CROSSPOINT_CONTROL_V1_2.UserModuleClass_LORNEDEX_CONVERGEPRO2_CROSSPOINT_CONTROL_V1_2("crosspoint", "6", CrestronStringEncoding.eEncodingASCII),
                 "COMMAND_PROCESSOR_ID", myCommandProcessorID, "INPUT_CHANNEL_NAME", "Mic1", "OUTPUT_CHANNEL_NAME", "Spkr1", "CROSSPOINT_TYPE", (ushort)CrosspointTypes.Gated, "STEP_VALUE", 2);
             string[] epParameters = { "MUTE", "GAIN", "LABEL" };

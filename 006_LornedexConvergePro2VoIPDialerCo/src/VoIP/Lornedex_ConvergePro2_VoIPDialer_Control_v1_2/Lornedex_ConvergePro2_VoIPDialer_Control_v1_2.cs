@@ -187,7 +187,7 @@ namespace UserModule_LORNEDEX_CONVERGEPRO2_VOIPDIALER_CONTROL_V1_2
                     } 
                 
                 __context__.SourceCodeLine = 146;
-                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( Functions.BoolToInt( CALLFORWARDSTATUS_FB  .Value != STATUS.CallForwardStatus )) ) || Functions.TestForTrue( Functions.BoolToInt( CALLFORWARDSTATE_FB  .Value != STATUS.CallForwardState )) ))  ) 
+                if ( Functions.TestForTrue  ( ( Functions.BoolToInt ( Functions.TestForTrue( Functions.BoolToInt( CALLFORWARDSTATUS_FB  .Value != STATUS.CallForwardStatus )) || Functions.TestForTrue( Functions.BoolToInt( CALLFORWARDSTATE_FB  .Value != STATUS.CallForwardState )) ) ))  ) 
                     { 
                     __context__.SourceCodeLine = 148;
                     CALLFORWARDSTATE_FB  .Value = STATUS.CallForwardState ; 
