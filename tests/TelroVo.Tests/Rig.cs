@@ -82,6 +82,14 @@ namespace TelroVo.Tests
             }
         }
 
+        /// <summary>Wait up to ten seconds for the output to print a value holding the text.</summary>
+        public bool WaitForText(string Name, string Text)
+        {
+            for (int i = 0; i < 1000 && (Last(Name) == null || !Last(Name).Contains(Text)); i++)
+                Thread.Sleep(10);
+            return Last(Name) != null && Last(Name).Contains(Text);
+        }
+
         /// <summary>Wait up to ten seconds for the output to print the value.</summary>
         public bool WaitFor(string Name, string Value)
         {

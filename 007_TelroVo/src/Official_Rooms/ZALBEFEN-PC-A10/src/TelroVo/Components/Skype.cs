@@ -1070,6 +1070,7 @@ namespace TelroVo.Components
 
         public override void Refresh()
         {
+            UpdateInitialized();
         }
 
         public override void Dispose()
