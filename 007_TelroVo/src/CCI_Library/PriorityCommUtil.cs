@@ -72,7 +72,7 @@ namespace CCI_Library
         }
 
         /// <summary>
-        /// Stop sending and clear the queues.
+        /// Stop sending, clear the queues and stop reconnecting.
         /// </summary>
         public void Stop()
         {
@@ -85,6 +85,7 @@ namespace CCI_Library
                     queue.Clear();
                 StopTimer(ref myResponseTimer);
                 StopTimer(ref myHeartbeatTimer);
+                StopTimer(ref myReconnectTimer);
             }
             finally
             {
