@@ -85,17 +85,20 @@ namespace TelroVo.Tests
         /// <summary>Wait up to ten seconds for the output to print a value holding the text.</summary>
         public bool WaitForText(string Name, string Text)
         {
-            for (int i = 0; i < 1000 && (Last(Name) == null || !Last(Name).Contains(Text)); i++)
-                Thread.Sleep(10);
-            return Last(Name) != null && Last(Name).Contains(Text);
+            return Until(() => Last(Name) != null && Last(Name).Contains(Text));
         }
 
         /// <summary>Wait up to ten seconds for the output to print the value.</summary>
         public bool WaitFor(string Name, string Value)
         {
-            for (int i = 0; i < 1000 && Last(Name) != Value; i++)
+            return Until(() => Last(Name) == Value);
+        }
+
+        private static bool Until(Func<bool> Done)
+        {
+            for (int i = 0; i < 1000 && !Done(); i++)
                 Thread.Sleep(10);
-            return Last(Name) == Value;
+            return Done();
         }
     }
 }

@@ -70,7 +70,7 @@ namespace TelroVo.LornedexPro2_Support
                 if (!Msg.Elements[i].Equals(myAddress[i], StringComparison.OrdinalIgnoreCase))
                     return null;
             }
-            return String.Join(" ", Msg.Elements.GetRange(myAddress.Count, Msg.Elements.Count - myAddress.Count));
+            return Msg.JoinFrom(myAddress.Count);
         }
 
         /// <summary>

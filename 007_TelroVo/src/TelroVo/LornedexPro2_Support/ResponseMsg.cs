@@ -38,7 +38,7 @@ namespace TelroVo.LornedexPro2_Support
         /// <summary>
         /// The elements from Index on, joined back with spaces.
         /// </summary>
-        protected string JoinFrom(int Index)
+        public string JoinFrom(int Index)
         {
             return Elements.Count > Index ? string.Join(" ", Elements.GetRange(Index, Elements.Count - Index)) : string.Empty;
         }
