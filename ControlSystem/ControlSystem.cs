@@ -199,7 +199,7 @@ namespace ControlSystem
             string[] texts = value == null ? new string[0] : value.Split(new[] { ' ' }, Math.Max(parameters.Length, 1));
             object[] arguments = new object[parameters.Length];
             for (int i = 0; i < parameters.Length; i++)
-                arguments[i] = Convert.ChangeType(texts[i], parameters[i].ParameterType);
+                arguments[i] = Convert.ChangeType(i < texts.Length ? texts[i] : string.Empty, parameters[i].ParameterType);
             method.Invoke(target, arguments);
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using ConvergePro2;
 using Xunit;
@@ -25,6 +26,14 @@ namespace TelroVo.Tests
             "EP SFB INQUIRE_RESULT ACTIVE_SESSION_ID -1",
         };
 
+        /// <summary>The VoIP endpoint's start-up answers: lines idle, no DND, no call forward.</summary>
+        public static readonly string[] VoIPLines =
+        {
+            "EP VoIP1_Rx INQUIRE_RESULT ACTIVE_PARTIES IDLE;IDLE;IDLE;IDLE;IDLE;",
+            "EP VoIP1_Rx INQUIRE_RESULT DND_STATUS DND_NOT_SET",
+            "EP VoIP1_Rx INQUIRE_RESULT CFW_STATUS INACTIVE",
+        };
+
         public readonly Device Device = new Device();
         public readonly List<string> Sent = new List<string>();
         public readonly List<string> Printed = new List<string>();
@@ -40,7 +49,7 @@ namespace TelroVo.Tests
         public Rig()
         {
             System = new ControlSystem.ControlSystem(line => { lock (Printed) Printed.Add(line); }, ourNextID++);
-            foreach (string line in SkypeLines)
+            foreach (string line in SkypeLines.Concat(VoIPLines))
                 Device.Remember(line);
             System.Processor.OnRS232Transmit = text =>
             {

@@ -12,6 +12,7 @@ namespace TelroVo.Tests
             Rig rig = new Rig();
             Assert.Equal("{State: REGISTERED}", rig.Last("skype OnRegistrationStatusChange"));
             Assert.Equal("1", rig.Last("skype OnInitializeChange"));
+            Assert.Empty(rig.Type("skype KeypadBackspace", "skype KeypadDial"));
             Assert.Equal(new[] { EP + "KEY KEY_HOOK 1" }, rig.Type("skype OffHook"));
             rig.Notify(EP + "INQUIRE_RESULT REG_STATUS NOT_REGISTERED");
             Assert.Equal("{State: NOT_REGISTERED}", rig.Last("skype OnRegistrationStatusChange"));
@@ -37,6 +38,13 @@ namespace TelroVo.Tests
             rig.Notify(EP + "INQUIRE_RESULT CONTACT_SEARCH \"bob\" 1|1|sip:bob@example.com|Bob Stone");
             Assert.Contains("Bob Stone", rig.Last("skype OnContactListUpdate"));
             Assert.Contains("Recent Search Results", rig.Last("skype OnSelectedItemChange"));
+
+            rig.Notify(EP + "INQUIRE_RESULT GROUPS 2|1|1|Friends");
+            rig.Notify(EP + "INQUIRE_RESULT GROUPS 2|2|2|Work");
+            rig.Notify(EP + "INQUIRE_RESULT GROUP_MEMBERS 2 1|1|sip:cat@example.com|Cat Jones");
+            Assert.True(rig.WaitForText("skype OnContactListUpdate", "Work (1) &gt;"));
+            rig.Type("skype SetFilterSearchText n", "skype SelectListItem 2", "skype SelectListItem 5");
+            Assert.Contains("DisplayName: Cat Jones, Group: Work", rig.Last("skype OnSelectedItemChange"));
         }
 
         [Fact]
@@ -69,6 +77,7 @@ namespace TelroVo.Tests
         {
             Rig rig = new Rig();
             Assert.True(rig.WaitForText("skype OnContactListUpdate", "Friends (1) &gt;"));
+            Assert.Empty(rig.Type("skype CreateGroup"));
             Assert.Equal(new[] { EP + "KEY KEY_CREATE_GROUP \"Team\"" }, rig.Type("skype CreateGroup Team"));
             rig.Notify(EP + "NOTIFICATION GROUP_CREATED 3|Team");
             Assert.True(rig.WaitForText("skype OnContactListUpdate", "Team (0) &gt;"));

@@ -38,6 +38,8 @@ namespace TelroVo.Tests
         public void CallForwardAndDoNotDisturb()
         {
             Rig rig = new Rig();
+            Assert.Equal("DND_NOT_SET", rig.Last("voip DNDSTATUS_TEXT"));
+            Assert.Equal("DISABLED", rig.Last("voip CALLFORWARDSTATUS_TEXT"));
             Assert.Equal(new[] { EP + "KEY KEY_CFW 0", EP + "KEY KEY_CFW 1", EP + "KEY KEY_CFW 2", EP + "KEY KEY_CFW 3" },
                 rig.Type("voip CALLFORWARDDISABLE", "voip CALLFORWARDENABLE", "voip CALLFORWARDBUSY", "voip CALLFORWARDNOANSWER"));
             Assert.Equal(new[] { EP + "KEY KEY_DND 0", EP + "KEY KEY_DND 1", EP + "KEY KEY_DND 2" },

@@ -319,7 +319,7 @@ namespace TelroVo.Components
                     return;
                 try
                 {
-                    if (myStatus.UpdateStatus(epMsg.Message))
+                    if (myStatus.UpdateStatus(epMsg.Message) && IsInitialized())
                         UpdateStatusChange();
                 }
                 catch { }

@@ -17,7 +17,7 @@ namespace TelroVo.Components
         #region Private Vars
         private IComponentListener listener;
         private S4BRegistrationStatus myRegistrationStatus = null;
-        private string myKeypadText = null;
+        private string myKeypadText = string.Empty;
         private string myFilterSearchText = null;
         private string myCurrentActiveSessionID = null;
         private List<S4BSession> mySessions = null;
@@ -581,10 +581,10 @@ namespace TelroVo.Components
                         UpdateContactListSelectedItemChange();
                     }
                 }
-                else if (myCurrentList.Type == S4BListType.Contacts && myCurrentList.Function == S4BListFunction.SelectContact)
+                else if (myCurrentList.Type == S4BListType.Contacts && myCurrentList.Function == S4BListFunction.SelectContact && myCurrentList.Count >= index)
                 {
                     S4BGroup g = myGroups.FirstOrDefault(g1 => g1.Members.Any(m1 => m1.Name == myCurrentList[index - 1]));
-                    if (g.Members != null && g.Members.Count >= index)
+                    if (g.Members != null)
                     {
                         S4BGroupMember m = g.Members.Find(m1 => m1.Name == myCurrentList[index - 1]);
 
