@@ -55,6 +55,12 @@ namespace TelroVo.Tests
             Assert.Equal("1", rig.Last("processor OnInitializeChange"));
             Assert.Contains("EP 1_Rx INQUIRE HOOK", rig.Sent);
             Assert.Contains("EP SFB INQUIRE REG_STATUS", rig.Sent);
+
+            rig.Type("processor Strikeout");
+            Assert.True(rig.WaitFor("processor OnCommunicatingChange", "0"));
+            Assert.True(rig.WaitFor("processor OnCommunicatingChange", "1"));
+            Thread.Sleep(16000);
+            Assert.Single(rig.Printed, "processor OnCommunicatingChange = 0");
         }
 
         [Fact]

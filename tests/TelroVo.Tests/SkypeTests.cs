@@ -70,6 +70,12 @@ namespace TelroVo.Tests
                 rig.Type("skype SelectSession 1", "skype KeypadPress 9", "skype KeypadRelease 9"));
             rig.Notify(EP + "NOTIFICATION SESSION_ENDED 7");
             Assert.True(rig.WaitForText("skype OnSessionListUpdate", "ActiveItem: 0, Count: 0"));
+
+            rig.Notify(EP + "NOTIFICATION SESSION_CREATED 9|0|sip:bob@example.com|Bob Stone");
+            Assert.True(rig.WaitForText("skype OnSessionListUpdate", "Count: 1"));
+            rig.Notify(EP + "NOTIFICATION ACTIVE_SESSION 9");
+            rig.Type("processor Disconnect");
+            Assert.True(rig.WaitForText("skype OnSessionListUpdate", "Count: 0"));
         }
 
         [Fact]

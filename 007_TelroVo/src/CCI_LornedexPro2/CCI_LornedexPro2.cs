@@ -321,11 +321,11 @@ namespace TelroVo
 			if (isRunning == false && myActiveTransport != null)
 			{
 				isRunning = true;
+				StartErrorReconnnectTimer();
                 if (myActiveTransport is ITCPTransport)
                     ((ITCPTransport)myActiveTransport).Connect();
 				else if (myActiveTransport != null)
 					myCommManager.Start();
-				StartErrorReconnnectTimer();
 			}
 		}
 
@@ -514,6 +514,7 @@ namespace TelroVo
 
                         if (!communicating)
                         {
+                            StopErrorReconnnectTimer();
                             myCommManager.Start();
                             setIsCommunicating(true);
                             setIsInitialized(false);

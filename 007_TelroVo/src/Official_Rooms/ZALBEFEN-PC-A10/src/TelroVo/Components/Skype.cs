@@ -1012,7 +1012,7 @@ namespace TelroVo.Components
             S4BSessionListResponse resp = new S4BSessionListResponse();
             S4BActiveSessionInfo info = new S4BActiveSessionInfo();
 
-            if (!string.IsNullOrEmpty(myCurrentActiveSessionID) && !myCurrentActiveSessionID.Equals("-1"))
+            if (mySessions != null && !string.IsNullOrEmpty(myCurrentActiveSessionID) && !myCurrentActiveSessionID.Equals("-1"))
             {
                 int index = mySessions.FindIndex(s => s.ID.Equals(myCurrentActiveSessionID));
                 resp.ActiveItem = (ushort)(index + 1);
@@ -1026,7 +1026,8 @@ namespace TelroVo.Components
                 }
             }
 
-            resp.AddRange(mySessions);
+            if (mySessions != null)
+                resp.AddRange(mySessions);
 
             UpdateSessionListChange(resp);
             UpdateActiveSessionInfoChange(info);
