@@ -745,16 +745,13 @@ namespace TelroVo.Components
 
                 if (filter.Length > 0)
                 {
-                    List<S4BGroupMember> u, ul;
+                    List<S4BGroupMember> uniqueMatches;
 
-                    List<S4BGroupMember> u1 = new List<S4BGroupMember>();
+                    List<S4BGroupMember> matches = new List<S4BGroupMember>();
 
                     foreach (S4BGroup g in myGroups)
                     {
-                        u = null;
-                        u = g.Members.FindAll(x => x.Name.ToLower().Contains(filter.ToLower()));
-
-                        u1.AddRange(u);
+                        matches.AddRange(g.Members.FindAll(x => x.Name.ToLower().Contains(filter.ToLower())));
                     }
 
                     myCurrentList = new S4BContactListResponse();
@@ -764,8 +761,8 @@ namespace TelroVo.Components
 
                     myCurrentListSelectedItem = new S4BSelectedItem();
 
-                    ul = u1.GroupBy(a => (a.DialNumber)).Select(b => (b.First())).ToList();
-                    foreach (S4BGroupMember m in ul)
+                    uniqueMatches = matches.GroupBy(a => a.DialNumber).Select(b => b.First()).ToList();
+                    foreach (S4BGroupMember m in uniqueMatches)
                     {
                         myCurrentList.Add(m.Name);
                     }
@@ -1451,7 +1448,7 @@ namespace TelroVo.Components
                             foreach (S4BGroup g1 in myGroups)
                             {
                                 EPMsg e1 = new EPMsg(myGroupsMembersInquire);
-                                e1.Value = g1.ID.ToString();
+                                e1.Value = g1.ID;
 
                                 Enqueue(e1.BuildSetMsg());
                             }
@@ -1509,7 +1506,7 @@ namespace TelroVo.Components
         {
             if (Msg is EPResponseMsg)
             {
-                EPResponseMsg r = ((EPResponseMsg)Msg);
+                EPResponseMsg r = (EPResponseMsg)Msg;
 
                 foreach (EPMsg m in myControlPoints)
                 {

@@ -5,14 +5,14 @@ namespace TelroVo.LornedexPro2_Support
 {
     public class MCCFMsg : IMessageBuilder, IInitialized
     {
-        private string mh;
+        private string myMacroName;
         /// <summary>
         /// Gets or sets the name of the macro.
         /// </summary>
         /// <value>
         /// The name of the macro.
         /// </value>
-        public string MacroName { get => mh; set => mh = value; }
+        public string MacroName { get => myMacroName; set => myMacroName = value; }
         /// <summary>
         /// Initializes a new instance of the <see cref="MCCFMsg" /> class.
         /// </summary>
@@ -36,8 +36,7 @@ namespace TelroVo.LornedexPro2_Support
         /// </returns>
         public ByteBuffer BuildQueryMsg()
         {
-            ByteBuffer BBuf = new ByteBuffer();
-            return BBuf;
+            return new ByteBuffer();
         }
 
         /// <summary>

@@ -159,8 +159,7 @@ namespace TelroVo.LornedexPro2_Support
                     }
                     else if (statusMsg.ParameterName.Equals("INDICATION"))
                     {
-                        string _strMatch = @"PL (?<party>.+);(?<type>.+):(?<state>.+)";
-                        _match = Regex.Match(statusMsg.Value, _strMatch);
+                        _match = Regex.Match(statusMsg.Value, @"PL (?<party>.+);(?<type>.+):(?<state>.+)");
                         if (_match.Success)
                         {
                             try
