@@ -745,8 +745,6 @@ namespace TelroVo.Components
 
                 if (filter.Length > 0)
                 {
-                    List<S4BGroupMember> uniqueMatches;
-
                     List<S4BGroupMember> matches = new List<S4BGroupMember>();
 
                     foreach (S4BGroup g in myGroups)
@@ -761,7 +759,7 @@ namespace TelroVo.Components
 
                     myCurrentListSelectedItem = new S4BSelectedItem();
 
-                    uniqueMatches = matches.GroupBy(a => a.DialNumber).Select(b => b.First()).ToList();
+                    List<S4BGroupMember> uniqueMatches = matches.GroupBy(a => a.DialNumber).Select(b => b.First()).ToList();
                     foreach (S4BGroupMember m in uniqueMatches)
                     {
                         myCurrentList.Add(m.Name);
