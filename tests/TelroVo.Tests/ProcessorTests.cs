@@ -36,6 +36,15 @@ namespace TelroVo.Tests
                 rig.System.Execute("processor Disconnect");
                 Assert.True(rig.WaitFor("processor ClientSocketStatus", "0"));
 
+                rig.System.Execute("processor Connect");
+                Assert.True(rig.WaitFor("processor ClientSocketStatus", "1"));
+                device.Stop();
+                Thread.Sleep(6000);
+                rig.System.Execute("processor Disconnect");
+                device = StartDevice();
+                Thread.Sleep(22000);
+                Assert.Equal("0", rig.Last("processor ClientSocketStatus"));
+
                 Rig wrong = new Rig("admin", "wrong");
                 Thread.Sleep(1500);
                 Assert.Null(wrong.Last("processor OnCommunicatingChange"));

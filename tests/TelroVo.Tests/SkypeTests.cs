@@ -45,6 +45,9 @@ namespace TelroVo.Tests
             Assert.True(rig.WaitForText("skype OnContactListUpdate", "Work (1) &gt;"));
             rig.Type("skype SetFilterSearchText n", "skype SelectListItem 2", "skype SelectListItem 5");
             Assert.Contains("DisplayName: Cat Jones, Group: Work", rig.Last("skype OnSelectedItemChange"));
+
+            rig.Type("processor Disconnect", "skype SetFilterSearchText ann", "skype ResetList");
+            Assert.Contains("Count: 0", rig.Last("skype OnContactListUpdate"));
         }
 
         [Fact]
@@ -56,6 +59,7 @@ namespace TelroVo.Tests
                     EP + "KEY KEY_JOIN_MEETING https://meet/x", EP + "KEY KEY_JOIN_CONFERENCE https://conf/y" },
                 rig.Type("skype KeypadPress 5", "skype KeypadPress 1", "skype KeypadDial", "skype OnHook", "skype HookToggle", "skype Hold", "skype Resume",
                     "skype Accept", "skype Reject", "skype Leave", "skype MeetNow", "skype JoinMeeting https://meet/x", "skype JoinConference https://conf/y"));
+            Assert.Equal("", rig.Last("skype OnKeypadTextChange"));
             Assert.True(rig.WaitForText("skype OnContactListUpdate", "Friends (1) &gt;"));
             rig.Type("skype SelectListItem 1", "skype SelectListItem 1");
             Assert.Equal(new[] { EP + "KEY KEY_CALL sip:ann@example.com", EP + "KEY KEY_ADD_PARTICIPANT_TO_SESSION sip:ann@example.com" },

@@ -35,7 +35,15 @@ namespace TelroVo
 
         public static List<Component> GetComponents(ushort CommandProcessorID)
         {
-            return componenents.FindAll((Component x) => x.CommandProcessorID == CommandProcessorID);
+            try
+            {
+                lockit.WaitForMutex();
+                return componenents.FindAll((Component x) => x.CommandProcessorID == CommandProcessorID);
+            }
+            finally
+            {
+                lockit.ReleaseMutex();
+            }
         }
 
         public static void RegisterComponentListener(IComponentListener requester)

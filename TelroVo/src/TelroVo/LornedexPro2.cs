@@ -178,6 +178,7 @@ namespace TelroVo
 		public void Disconnect()
 		{
 			isRunning = false;
+			StopErrorReconnnectTimer();
             if (myActiveTransport is ITCPTransport)
                 ((ITCPTransport)myActiveTransport).Disconnect();
 			myBuffer.Clear();

@@ -471,6 +471,7 @@ namespace TelroVo.Components
                 Enqueue(msg.BuildSetMsg());
 
                 myKeypadText = string.Empty;
+                UpdateKeypadTextChange();
             }
         }
 
@@ -747,9 +748,12 @@ namespace TelroVo.Components
                 {
                     List<S4BGroupMember> matches = new List<S4BGroupMember>();
 
-                    foreach (S4BGroup g in myGroups)
+                    if (myGroups != null)
                     {
-                        matches.AddRange(g.Members.FindAll(x => x.Name.ToLower().Contains(filter.ToLower())));
+                        foreach (S4BGroup g in myGroups)
+                        {
+                            matches.AddRange(g.Members.FindAll(x => x.Name.ToLower().Contains(filter.ToLower())));
+                        }
                     }
 
                     myCurrentList = new S4BContactListResponse();
@@ -891,11 +895,14 @@ namespace TelroVo.Components
                     myCurrentList.HelpText = "Select Group";
 
                     string display;
-                    foreach (S4BGroup g in myGroups)
+                    if (myGroups != null)
                     {
-                        display = string.Format("{0} ({1}) >", g.Name, g.Members.Count);
-                        display = HttpUtility.HtmlEncode(display);
-                        myCurrentList.Add(display);
+                        foreach (S4BGroup g in myGroups)
+                        {
+                            display = string.Format("{0} ({1}) >", g.Name, g.Members.Count);
+                            display = HttpUtility.HtmlEncode(display);
+                            myCurrentList.Add(display);
+                        }
                     }
                 }
 
@@ -1071,6 +1078,8 @@ namespace TelroVo.Components
 
         public override void Dispose()
         {
+            StopContactListRefreshTimer();
+            StopSessionListRefreshTimer();
         }
 
         public override void GetInitialized()

@@ -26,7 +26,7 @@ namespace TelroVo.LornedexPro2_Support
         /// <param name="Msg">The MSG.</param>
         public MCCFMsg(MCCFMsg Msg)
         {
-            MacroName = String.Empty;
+            MacroName = Msg.MacroName;
         }
         /// <summary>
         /// Build the query message
