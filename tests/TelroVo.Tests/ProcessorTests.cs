@@ -70,6 +70,14 @@ namespace TelroVo.Tests
             Assert.True(rig.WaitFor("processor OnCommunicatingChange", "1"));
             Thread.Sleep(16000);
             Assert.Single(rig.Printed, "processor OnCommunicatingChange = 0");
+
+            StringCallback answering = rig.System.Processor.OnRS232Transmit;
+            rig.System.Processor.OnRS232Transmit = text => { };
+            rig.Type("processor Strikeout");
+            Thread.Sleep(6000);
+            rig.System.Processor.OnRS232Transmit = answering;
+            Assert.Contains("EP SFB INQUIRE REG_STATUS", rig.Type("processor Disconnect", "processor Connect"));
+            Assert.Equal("1", rig.Last("processor OnInitializeChange"));
         }
 
         [Fact]

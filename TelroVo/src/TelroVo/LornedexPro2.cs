@@ -183,6 +183,7 @@ namespace TelroVo
                 ((ITCPTransport)myActiveTransport).Disconnect();
 			myBuffer.Clear();
 			myCommManager.Stop();
+			initializing = false;
 			setIsCommunicating(false);
 			setIsInitialized(false);
 		}
